@@ -103,11 +103,13 @@ public class GameManager1 : MonoBehaviour
 		switch (_type) {
 		case kGUI_TYPE.MAIN:
 			m_bShowMapList = true;
+			ap.gameStatus = GameState.Home;
 			m_RootInGameMap.SetActive(true);
 			m_RootInGameGUI.SetActive(false);
 			break;
 		case kGUI_TYPE.PLAY:
 			m_bShowMapList = false;
+			ap.gameStatus = GameState.Playing;
 			m_RootInGameMap.SetActive(true);
 			m_RootInGameGUI.SetActive(true);
 			break;
@@ -269,12 +271,14 @@ public class GameManager1 : MonoBehaviour
 	{
 		mainMenu_panel.SetActive (false);
 		gridMenu_panel.SetActive (true);
+		ap.gameStatus = GameState.Setting;
 	}
 
 	public void backButton()
 	{
 		gridMenu_panel.SetActive (false);
 		mainMenu_panel.SetActive (true);
+		ap.gameStatus = GameState.Home;
 
 	}
 

@@ -2687,6 +2687,7 @@ public class TileManager : MonoBehaviour {
 
     void ShuffleFailGameOver()
     {
+        GameManager1.instance.GameOverTimerOut();
     }
 
     /// <summary>
@@ -2756,8 +2757,8 @@ public class TileManager : MonoBehaviour {
                 }
             }
         Debug.Log("shufflecount:" + nRemovableCount);
-        // With no pair left, the counter is raised first. Reaching 3 skips the automatic shuffle
-        // and returns before the reset below.
+        // With no pair left, the counter is raised first. Reaching 3 ends the game instead of the
+        // automatic shuffle.
         if (nRemovableCount == 0)
         {
             if (++m_nShuffleCount == 3)
@@ -2778,10 +2779,6 @@ public class TileManager : MonoBehaviour {
         {
             m_LabelRemovableCount.text = nRemovableCount.ToString();
         }
-
-        // Every path except the return at 3 leaves m_nShuffleCount at 0. This also clears the
-        // budget of 10 set in InitValue.
-        m_nShuffleCount = 0;
     }
 
     /// <summary>
