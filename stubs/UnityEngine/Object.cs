@@ -14,7 +14,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Destroy (Object obj)
 		{
-			Engine.QueueDestroy ((obj as Component)?.gameObject ?? (GameObject)obj);
+			Engine.QueueDestroy ((GameObject)obj);
 		}
 
 		/// <summary>
