@@ -12,7 +12,7 @@ public static class Host
 {
 	public const float kSTEP = 0.1f;
 
-	const string kHELP = "commands: a GameManager1 method (PlayButton, Hint_Button, ...), tap ROW COL, click NAME, wait SECONDS, pause, resume, quit";
+	const string kHELP = "commands: a GameManager1 method (PlayButton, Hint_Button, ...), Level_Sucess_Restart, tap ROW COL, click NAME, wait SECONDS, pause, resume, quit";
 
 	/// <summary>
 	/// Carries out one command; gives a one-line answer where the command is not understood.
@@ -22,13 +22,14 @@ public static class Host
 		string[] arg = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		int row = 0, col = 0;
 		float seconds = 0.0f;
+		GameObject target = null;
 		if (arg.Length == 3 && arg [0] == "tap" && int.TryParse (arg [1], out row) && int.TryParse (arg [2], out col)) {
 			TileInfo tile = FindTile (row, col);
 			if (tile == null)
 				return "no tile at " + row + " " + col;
-			UICamera.Notify (tile.gameObject, "OnClick", null);
+			target = tile.gameObject;
 		} else if (arg.Length == 2 && arg [0] == "click" && Engine.Find (arg [1]) != null)
-			UICamera.Notify (Engine.Find (arg [1]), "OnClick", null);
+			target = Engine.Find (arg [1]);
 		else if (arg.Length == 2 && arg [0] == "wait" && float.TryParse (arg [1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 			for (int i = 0; i < Math.Round (seconds / kSTEP); ++i)
 				Engine.Frame (kSTEP);
@@ -39,10 +40,11 @@ public static class Host
 			Application.Quit ();
 			return "";
 		} else if (arg.Length == 1 && IsButton (Engine.Find (arg [0])))
-			UICamera.Notify (Engine.Find (arg [0]), "OnClick", null);
+			target = Engine.Find (arg [0]);
 		else
 			return kHELP;
-		Engine.Frame (kSTEP);
+		// The click reaches the scene within the next frame, after Start of new scripts, as in Unity.
+		Engine.Frame (kSTEP, () => UICamera.Notify (target, "OnClick", null));
 		return "";
 	}
 
