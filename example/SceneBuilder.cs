@@ -82,6 +82,8 @@ public static class SceneBuilder
 		foreach (MethodInfo method in typeof(GameManager1).GetMethods (BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 			if (method.GetParameters ().Length == 0 && method.ReturnType == typeof(void))
 				EventDelegate.Add (Child (buttons, method.Name, true).AddComponent<UIButton> ().onClick, new EventDelegate (gm, method.Name));
+		// The win panel's restart button.
+		EventDelegate.Add (Child (buttons, "Level_Sucess_Restart", true).AddComponent<UIButton> ().onClick, new EventDelegate (tm, "Level_Sucess_Restart"));
 	}
 
 	static GameObject Child (GameObject parent, string name, bool active)

@@ -142,9 +142,10 @@ public class JobTests
 		Scene.Run ("nextLevel");
 		Assert.True (Gm.game_finished_massege.activeSelf);
 		GameManager1 finished = Gm;
-		Scene.Run ("Play_again", "wait 0.1");
+		Scene.Run ("Play_again", "PlayButton");
 		Assert.NotSame (finished, Gm);
-		Assert.Equal ("panels: mainMenu_panel", Scene.Panels ());
+		Assert.Equal ("panels: Reset_Message_Panel", Scene.Panels ());
+		Assert.Equal (GameState.Home, AppConfig.GetInstance ().gameStatus);
 		Assert.Equal (1, GameManager1.levelNumber);
 	}
 
@@ -419,5 +420,18 @@ public class JobTests
 		Assert.Equal (0, PlayerPrefs.GetInt (GameConstants.k_sCHECK_DATA_SAVE));
 		Assert.False (Gm.m_RootInGameGUI.activeSelf);
 		Assert.True (Gm.m_RootInGameMap.activeSelf);
+	}
+
+	[Fact]
+	public void RestartAfterAWin_BuildsTheBoardAgainAtLevelOne ()
+	{
+		Scene.ContinueSavedGame (Scene.MakeBoard (new[] { 1, 1, 1 }, new[] { 1, 2, 1 }), 5);
+		Scene.Run ("tap 1 1", "tap 1 2", "wait 1.6");
+		Assert.True (Gm.youWin_panel.activeSelf);
+		Scene.Run ("Level_Sucess_Restart");
+		Assert.False (Gm.youWin_panel.activeSelf);
+		Assert.True (Gm.onScreen_panel.activeSelf);
+		Assert.Equal (new[] { 1, 1 }, Scene.Tiles ().Select (t => t.m_nNo));
+		Assert.Equal (new[] { "1", "10", "10", "0" }, new[] { Sm.levelText.text, Sm.bloodText.text, Sm.hintText.text, Sm.scoreText.text });
 	}
 }
