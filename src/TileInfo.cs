@@ -71,8 +71,9 @@ public class TileInfo : MonoBehaviour
 
 	public void DestroyTile ()
 	{
-		// Removal happens only on level 1 or levels divisible by 16; elsewhere the tile stays.
-		if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0) {
+		// Removal happens only on level 1, levels divisible by 16 and, past 15, the level before each;
+		// elsewhere the tile stays.
+		if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0 || GameManager1.levelNumber > 15 && GameManager1.levelNumber % 16 == 15) {
 			Destroy (gameObject);
 		}
 	}

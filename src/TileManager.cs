@@ -143,6 +143,7 @@ public class TileManager : MonoBehaviour {
         // This stops by name, which only reaches coroutines started with the same string name.
         // Every StartCoroutine call for the shuffle here uses that form.
         StopCoroutine("StartTileShuffle");
+        isWaitingSuffer = false;
 
         int nRow = GameConstants.kMAX_ROW;
         int nCol = GameConstants.kMAX_COL;
@@ -2541,12 +2542,13 @@ public class TileManager : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Only level 1 and every sixteenth level free both cells outright. On the sliding levels the
-    /// cells stay blocked until the shift functions free the cell at the end of each run.
+    /// Only level 1, every sixteenth level and, past level 15, the level before it free both cells
+    /// outright. On the sliding levels the cells stay blocked until the shift functions free the
+    /// cell at the end of each run.
     /// </summary>
     void BurstTile(TileInfo _info1, TileInfo _info2)
     {
-        if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0) //default level 1 
+        if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0 || GameManager1.levelNumber > 15 && GameManager1.levelNumber % 16 == 15) //default level 1 
         {
             m_Algorithm.SetMoveAble(_info1.m_nRow, _info1.m_nCol, true);
             m_Algorithm.SetMoveAble(_info2.m_nRow, _info2.m_nCol, true);
@@ -2646,13 +2648,13 @@ public class TileManager : MonoBehaviour {
         int nRow = _info.m_nRow;
         int nCol = _info.m_nCol;
         _info.DestroyTile();
-        if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0) //default level 1 
+        if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0 || GameManager1.levelNumber > 15 && GameManager1.levelNumber % 16 == 15) //default level 1 
             m_ArrMap[nRow, nCol] = null;
 
         nRow = _info2.m_nRow;
         nCol = _info2.m_nCol;
         _info2.DestroyTile();
-        if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0) //default level 1 
+        if (GameManager1.levelNumber == 1 || GameManager1.levelNumber % 16 == 0 || GameManager1.levelNumber > 15 && GameManager1.levelNumber % 16 == 15) //default level 1 
             m_ArrMap[nRow, nCol] = null;
     }
 
@@ -2836,14 +2838,14 @@ public class TileManager : MonoBehaviour {
                     break;
             }
             // The new layout is checked for a joinable pair. With none, this can start another
-            // shuffle through onBtnShuffle.
+            // shuffle through onBtnShuffle, which sets the flag again.
+            isWaitingSuffer = false;
             CheckRemovableCount();
         
 
      
 
 
-        isWaitingSuffer = false;
 
     }
 }

@@ -101,12 +101,14 @@ public class JobTests
 			Assert.Equal (before [(r <= row) ? r - 2 : r - 1], Host.FindTile (r, col).m_nNo);
 	}
 
-	[Fact]
-	public void LevelSixteen_JustRemovesThePair ()
+	[Theory]
+	[InlineData (16)]
+	[InlineData (31)]
+	public void PlainLevels_JustRemoveThePair (int level)
 	{
 		Scene.Launch ();
 		Scene.Run ("PlayButton");
-		GameManager1.levelNumber = 16;
+		GameManager1.levelNumber = level;
 		TileInfo[] pair = Scene.FindPair (true, true);
 		string before = Scene.Board ();
 
@@ -194,6 +196,11 @@ public class JobTests
 		Scene.Run ("tap 1 1", "tap 1 2");
 		Assert.True (TileManager.instance.isWaitingSuffer);
 		Assert.Equal ("9", Sm.bloodText.text);
+
+		// With no two tiles alike, each shuffle ends in the next, and no tile can be selected.
+		Scene.ContinueSavedGame (Scene.MakeBoard (new[] { 1, 1, 1 }, new[] { 1, 2, 1 }, new[] { 3, 3, 2 }, new[] { 3, 6, 3 }, new[] { 5, 3, 4 }, new[] { 5, 6, 5 }), 1);
+		Scene.Run ("tap 1 1", "tap 1 2", "wait 2.5", "tap 3 3");
+		Assert.False (Host.FindTile (3, 3).m_SpriteSelectIcon.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -420,6 +427,12 @@ public class JobTests
 		Assert.Equal (0, PlayerPrefs.GetInt (GameConstants.k_sCHECK_DATA_SAVE));
 		Assert.False (Gm.m_RootInGameGUI.activeSelf);
 		Assert.True (Gm.m_RootInGameMap.activeSelf);
+
+		// An exit during a shuffle leaves the next game's tiles free to select.
+		Scene.Run ("PlayButton", "Reset_Button_Yes", "onBtnShuffle", "onBtnGameExit", "PlayButton", "Reset_Button_Yes");
+		TileInfo tile = Scene.Tiles ().First (t => t.m_nType == 0);
+		Scene.Tap (tile);
+		Assert.True (tile.m_SpriteSelectIcon.gameObject.activeSelf);
 	}
 
 	[Fact]
